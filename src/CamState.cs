@@ -1,0 +1,1 @@
+public enum CamState {menu,instatic,tutorial, stopped};

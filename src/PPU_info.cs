@@ -1,0 +1,1 @@
+public enum PPU_info{none,dual_gun,magnet,multiplier,extreme};

@@ -1,0 +1,1 @@
+public enum SectionState {inpool,inqueue,inuse};

@@ -1,0 +1,1 @@
+public enum SectionType {stright,left,right};

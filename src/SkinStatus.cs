@@ -1,0 +1,1 @@
+public enum SkinStatus {notbought,unequip,equip};

@@ -1,0 +1,1 @@
+public enum charger_state {rolling,attack,stop};

@@ -1,0 +1,1 @@
+public enum etype {smally,bobobot,charger,spider,cannon,mine };

@@ -1,0 +1,1 @@
+public enum iap_type {google,amazon,samsung};

@@ -1,0 +1,1 @@
+public enum menu_sta { recycle,can_esc,incinerate,escape};

@@ -1,0 +1,1 @@
+public enum mine_info{red,green}

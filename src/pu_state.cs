@@ -1,0 +1,1 @@
+public enum pu_state{ inpool,inuse};

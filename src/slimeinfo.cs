@@ -1,0 +1,1 @@
+public enum slimeinfo {inpool,shooting,pop,onfloor};

@@ -1,0 +1,1 @@
+public enum toscene {non,menu,upgrade,retry};

@@ -1,0 +1,1 @@
+public enum webs {inuse,inpool};
