@@ -27,7 +27,7 @@ public class In_Game_And_Pause : MonoBehaviour
 	public float sm_count;
 	public bool sm_count_speed_up;
 	public bool in_game_buy_saveme;
-	public bool showing_message;
+	public bool showing_message { get { return load_message.activeSelf; } }
 	public toscene deadto;
 	
 	private float start_health;
@@ -122,12 +122,10 @@ public class In_Game_And_Pause : MonoBehaviour
 	public void Show_load_message()
 	{
 		load_message.SetActive(true);
-		showing_message = true;
 	}
 	
 	public void Hide_load_message()
 	{
 		load_message.SetActive(false);
-		showing_message = false;
 	}
 }
