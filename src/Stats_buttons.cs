@@ -29,11 +29,15 @@ public class Stats_buttons : MonoBehaviour {
 		
 		case sbutton_type.yes :
 			
-			// Wipes every stored preference, settings and purchases included, then rebuilds
-			// defaults in memory.
-			PlayerPrefs.DeleteAll();
+			// Clears the statistics this page shows and stores them; items and settings stay.
+			PersistantGameData.DistanceTravelled = 0;
+			PersistantGameData.BestDistance = 0;
+			PersistantGameData.EnemiesKilled = 0;
+			PersistantGameData.MostEnemiesKilled = 0;
+			PersistantGameData.MostCircuit = 0;
+			PersistantGameData.NumberOfPlays = 0;
 			
-			PersistantGameData.Intitalize();
+			PersistantGameData.SaveStats();
 			
 			message_panel.SetActive(false);
 			

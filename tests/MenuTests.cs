@@ -49,7 +49,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void ResetAsksThenWipesEverythingOrNothing()
+	public void ResetAsksThenClearsOnlyStatsOrNothing()
 	{
 		PersistantGameData.SaveMeAmount = 3;
 		PersistantGameData.secretive = 5;
@@ -69,9 +69,9 @@ public class MenuTests : Play
 
 		Scenes.Tap("reset");
 		Scenes.Tap("yes");
-		Assert.False(PlayerPrefs.HasKey("SaveMeAmount"));
-		Assert.Equal(0, PersistantGameData.SaveMeAmount);
-		Assert.Equal(3, PersistantGameData.secretive);
+		Assert.Equal(3, PlayerPrefs.GetInt("SaveMeAmount"));
+		Assert.Equal(5, PlayerPrefs.GetInt("secretive"));
+		Assert.Equal(0, PlayerPrefs.GetInt("NumberOfPlays"));
 		Assert.Equal("0", Label("NOP"));
 		Assert.False(Shown("message_panel"));
 		Assert.True(Shown("back") && Shown("reset"));
