@@ -19,10 +19,10 @@ public class Option_control : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// secretive ranges 1 to 5; at either end only that end's arrow pair is switched, showing
+		// Sensitivity ranges 1 to 5; at either end only that end's arrow pair is switched, showing
 		// the disabled state.
-		sen_label.text= PersistantGameData.secretive.ToString();
-		if(PersistantGameData.secretive ==1)
+		sen_label.text= PersistantGameData.Sensitivity.ToString();
+		if(PersistantGameData.Sensitivity ==1)
 		{
 			// Index 0 appears to be the greyed arrow and index 1 the active one, judging by which
 			// is shown at the limit.
@@ -30,7 +30,7 @@ public class Option_control : MonoBehaviour {
 			sen_down[1].SetActive(false);
 			
 		}		
-		else if(PersistantGameData.secretive ==5)
+		else if(PersistantGameData.Sensitivity ==5)
 		{
 			sen_up[0].SetActive(true);
 			sen_up[1].SetActive(false);

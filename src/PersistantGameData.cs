@@ -11,11 +11,11 @@ public static class PersistantGameData
 	public static int CircuitAmountOwned;
 	public static bool FacebookRecommend;
 	
-	// Settings; secretive is the control sensitivity, 1 to 5.
+	// Settings; Sensitivity runs from 1 to 5.
 	public static bool MusicStatus;
 	public static bool SFXStatus;
 	public static bool TutorialStatus;
-	public static int secretive;
+	public static int Sensitivity;
 	
 	// Stats
 	public static bool RatedApp;
@@ -36,7 +36,7 @@ public static class PersistantGameData
 		MusicStatus = true;
 		SFXStatus = true;
 		TutorialStatus = true;
-		secretive = 3;
+		Sensitivity = 3;
 		
 		RatedApp = false;
 		NumberOfPlays_forrate = 0;
@@ -69,7 +69,7 @@ public static class PersistantGameData
 		MusicStatus = PlayerPrefs.GetInt("MusicStatus") == 1;
 		SFXStatus = PlayerPrefs.GetInt("SFXStatus") == 1;
 		TutorialStatus = PlayerPrefs.GetInt("TutorialStatus") == 1;
-		secretive = PlayerPrefs.GetInt("secretive");
+		Sensitivity = PlayerPrefs.GetInt("Sensitivity");
 		
 		RatedApp = PlayerPrefs.GetInt("RatedApp") == 1;
 		NumberOfPlays_forrate = PlayerPrefs.GetInt("NumberOfPlays_forrate");
@@ -93,7 +93,7 @@ public static class PersistantGameData
 		PlayerPrefs.SetInt("MusicStatus", MusicStatus ? 1 : 0);
 		PlayerPrefs.SetInt("SFXStatus", SFXStatus ? 1 : 0);
 		PlayerPrefs.SetInt("TutorialStatus", TutorialStatus ? 1 : 0);
-		PlayerPrefs.SetInt("secretive", secretive);
+		PlayerPrefs.SetInt("Sensitivity", Sensitivity);
 	}
 	
 	public static void SaveStats()

@@ -28,9 +28,9 @@ public class option_buttons : MonoBehaviour
 		case myoption_b.sen_down:
 			
 			 
-			if(PersistantGameData.secretive >1)
+			if(PersistantGameData.Sensitivity >1)
 			{
-				PersistantGameData.secretive--;
+				PersistantGameData.Sensitivity--;
 				
 			}
 			
@@ -39,9 +39,9 @@ public class option_buttons : MonoBehaviour
 		case myoption_b.sen_up:
 			
 			 
-			if(PersistantGameData.secretive <5)
+			if(PersistantGameData.Sensitivity <5)
 			{
-				PersistantGameData.secretive++;
+				PersistantGameData.Sensitivity++;
 				
 			}
 			

@@ -6,7 +6,7 @@ public class MenuTests : Play
 	[Fact]
 	public void StoredDataIsDefaultsOnFirstRunAndLoadedLater()
 	{
-		Assert.Equal(3, PlayerPrefs.GetInt("secretive"));
+		Assert.Equal(3, PlayerPrefs.GetInt("Sensitivity"));
 		Assert.Equal(1, PlayerPrefs.GetInt("MusicStatus"));
 		PersistantGameData.SaveMeAmount = 2;
 		PersistantGameData.SFXStatus = false;
@@ -52,7 +52,7 @@ public class MenuTests : Play
 	public void ResetAsksThenClearsOnlyStatsOrNothing()
 	{
 		PersistantGameData.SaveMeAmount = 3;
-		PersistantGameData.secretive = 5;
+		PersistantGameData.Sensitivity = 5;
 		PersistantGameData.NumberOfPlays = 4;
 		PersistantGameData.SaveItems();
 		PersistantGameData.SaveSettings();
@@ -70,7 +70,7 @@ public class MenuTests : Play
 		Scenes.Tap("reset");
 		Scenes.Tap("yes");
 		Assert.Equal(3, PlayerPrefs.GetInt("SaveMeAmount"));
-		Assert.Equal(5, PlayerPrefs.GetInt("secretive"));
+		Assert.Equal(5, PlayerPrefs.GetInt("Sensitivity"));
 		Assert.Equal(0, PlayerPrefs.GetInt("NumberOfPlays"));
 		Assert.Equal("0", Label("NOP"));
 		Assert.False(Shown("message_panel"));
@@ -97,12 +97,12 @@ public class MenuTests : Play
 	{
 		Scenes.Go("options");
 		for (int i = 0; i < 4; i++) Scenes.Tap("sen_down");
-		Assert.Equal(1, PersistantGameData.secretive);
+		Assert.Equal(1, PersistantGameData.Sensitivity);
 		Assert.Equal("1", Label("sen_label"));
 		Assert.True(Shown("sen_down_off") && !Shown("sen_down_on"));
 
 		for (int i = 0; i < 6; i++) Scenes.Tap("sen_up");
-		Assert.Equal(5, PersistantGameData.secretive);
+		Assert.Equal(5, PersistantGameData.Sensitivity);
 		Assert.Equal("5", Label("sen_label"));
 		Assert.True(Shown("sen_up_off") && !Shown("sen_up_on"));
 	}
@@ -146,13 +146,13 @@ public class MenuTests : Play
 		IAP_type_script.Reference.iap_store = store;
 		Scenes.Go(screen);
 		PersistantGameData.CircuitAmountOwned = 80;
-		PersistantGameData.secretive = 1;
+		PersistantGameData.Sensitivity = 1;
 		System_manager.retry = true;
 
 		Scenes.Tap("back");
 		Assert.True(Shown("loader_obj"));
 		Assert.Equal(80, PlayerPrefs.GetInt("CircuitAmountOwned"));
-		Assert.Equal(1, PlayerPrefs.GetInt("secretive"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Sensitivity"));
 		Frames(8);
 		Assert.Equal(screen, Application.loadedLevelName);
 
