@@ -27,7 +27,7 @@ public static class PersistantGameData
 	public static int MostCircuit;
 	public static int NumberOfPlays;
 	
-	public static void Intitalize()
+	public static void Initialize()
 	{
 		SaveMeAmount = 0;
 		CircuitAmountOwned = 0;
@@ -56,7 +56,7 @@ public static class PersistantGameData
 	{
 		if(!PlayerPrefs.HasKey("SaveMeAmount"))
 		{
-			Intitalize();
+			Initialize();
 			SaveItems();
 			SaveSettings();
 			SaveStats();

@@ -14,7 +14,7 @@ public class MenuTests : Play
 		PersistantGameData.SaveItems();
 		PersistantGameData.SaveSettings();
 		PersistantGameData.SaveStats();
-		PersistantGameData.Intitalize();
+		PersistantGameData.Initialize();
 
 		PersistantGameData.CheckFirst();
 
