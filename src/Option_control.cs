@@ -11,7 +11,7 @@ public class Option_control : MonoBehaviour {
 	public UILabel sen_label; 
 	// Use this for initialization
 	void Start () {
-		if ((bool)GoogleAnalytics.instance) 
+		if (GoogleAnalytics.instance) 
 		{            
 			GoogleAnalytics.instance.StartCoroutine("LogScreen", "Option_Page");
 		}

@@ -12,7 +12,7 @@ public class Stats_menu : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		if ((bool)GoogleAnalytics.instance) 
+		if (GoogleAnalytics.instance) 
 		{            
 			GoogleAnalytics.instance.StartCoroutine("LogScreen", "Stats_Page");
 		}
