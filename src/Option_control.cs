@@ -24,8 +24,7 @@ public class Option_control : MonoBehaviour {
 		sen_label.text= PersistantGameData.Sensitivity.ToString();
 		if(PersistantGameData.Sensitivity ==1)
 		{
-			// Index 0 appears to be the greyed arrow and index 1 the active one, judging by which
-			// is shown at the limit.
+			// Index 0 is the greyed arrow and index 1 the active one.
 			sen_down[0].SetActive(true);
 			sen_down[1].SetActive(false);
 			
