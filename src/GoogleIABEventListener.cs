@@ -6,7 +6,6 @@ using Prime31;
 public class GoogleIABEventListener : MonoBehaviour
 {
 	private bool called_buy;
-	static Dictionary<string, int> cc;
 	void OnEnable()
 	{
 		GoogleIABManager.billingSupportedEvent += billingSupportedEvent;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 public class SamsungIAPListener : MonoBehaviour
 {
@@ -8,8 +7,6 @@ public class SamsungIAPListener : MonoBehaviour
 	private static bool _instanceFound = false;
 
 	private bool called_buy = false;
-
-	static Dictionary<string,int> ck = null;
 
 	public SamsungIAPListener(){}
 	
