@@ -83,13 +83,13 @@ public class GoogleIABEventListener : MonoBehaviour
 				In_Game_And_Pause.Reference.buysaveme_obj.SetActive(false);
 				called_buy = false;
 				In_Game_And_Pause.Reference.Hide_load_message();
-				GoogleIAB.consumeProduct(purchase.productId.ToString());
+				GoogleIAB.consumeProduct(purchase.productId);
 				In_Game_And_Pause.Reference.in_game_buy_saveme = false;
 			}
 		}
 		else
 		{
-			switch(purchase.productId.ToString())
+			switch(purchase.productId)
 			{
 			case "com.welvavogames.saveme5":
 				PersistantGameData.SaveMeAmount += 5;
@@ -114,7 +114,7 @@ public class GoogleIABEventListener : MonoBehaviour
 				break;
 			}
 			Buy_page.Reference.message_on = false;
-			GoogleIAB.consumeProduct(purchase.productId.ToString());
+			GoogleIAB.consumeProduct(purchase.productId);
 		}
 		PersistantGameData.SaveItems();
 

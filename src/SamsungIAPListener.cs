@@ -122,7 +122,7 @@ public class SamsungIAPListener : MonoBehaviour
 							In_Game_And_Pause.Reference.in_game_buy_saveme = false;
 						}
 		                    
-				} else {	switch (receipt.sku.ToString()) {
+				} else {	switch (receipt.sku) {
 						
 						case("000001010561"):
 						{
